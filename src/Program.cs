@@ -1,5 +1,6 @@
 using System;
 using Microsoft.SqlServer.Management.Smo; 
+using Index = Microsoft.SqlServer.Management.Smo.Index;
 
 namespace CreateTable
 {
